@@ -69,7 +69,7 @@ namespace WindowManager
             this.windowManager1.TabIndex = 2;
             this.windowManager1.TimeOutFirstText = "Device is not respondig...";
             this.windowManager1.TimeOutLastText = "Please check the connection";
-            this.windowManager1.TimeOutTimes = ((uint)(0u));
+            this.windowManager1.TimeOutTimes = 0;
             this.windowManager1.ZoomMode = false;
             // 
             // layerManager1

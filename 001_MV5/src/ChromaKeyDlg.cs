@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using KComm.Connections.SearchResults;
 using KMain;
 using KComm.Connections;
 using KMain.KControls;

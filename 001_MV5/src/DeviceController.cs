@@ -72,7 +72,7 @@ namespace MV5
 
 
         // Graphic Interface
-        private WindowManager myWindowManger;
+        private WindowsManager.WindowManager myWindowManger;
         private LayerManager myLayerManager;
         private System.Windows.Forms.Timer refreshTimer = new System.Windows.Forms.Timer();
         private KPushLabelList myInputList;
@@ -105,8 +105,8 @@ namespace MV5
             myManualResetEvent = new System.Threading.ManualResetEvent(false);
 
             this.myWindowManger.ChannelChanged += new WindowsManager.WindowManager.ChannelChangedHandler(deviceController_ChannelChanged);
-            this.myWindowManger.SettingsChanged += new WindowManager.SettingsChangedHandler(this.deviceController_SettingsChanged);
-            this.myWindowManger.ResizeChanged += new WindowManager.ResizeChangedHandler(myWindowManger_ResizeChanged);
+            this.myWindowManger.SettingsChanged += new WindowsManager.WindowManager.SettingsChangedHandler(this.deviceController_SettingsChanged);
+            this.myWindowManger.ResizeChanged += new WindowsManager.WindowManager.ResizeChangedHandler(myWindowManger_ResizeChanged);
             this.myLayerManager.OrderChanged += new LayerManager.OrderChangedHandler(deviceController_OrderChanged);
             this.refreshTimer.Interval = 120;
             refreshTimer.Tick += new EventHandler(refreshTimer_Tick);

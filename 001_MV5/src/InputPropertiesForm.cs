@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using KComm.Connections;
 using KMain;
-using kTransports.DevicePacketParser;
 using MV5.Properties;
 
 namespace MV5

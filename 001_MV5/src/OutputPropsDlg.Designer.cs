@@ -6,7 +6,6 @@ namespace MV5
     using MV5.Properties;
     using KMain;
     using KMain.KControls;
-    using KMain.KGraphics.KFills;
 
     public partial class OutputPropsDlg : KDialog
     {

@@ -7,9 +7,6 @@ namespace MV5
     using KMain;
     using KMain.KControls;
     using MV5.Properties;
-    using KComm.KDevices;
-    using KComm.KDevices.KDevRecords;
-    using KMain.KGraphics;
     using System.Threading;
 
 

@@ -18,7 +18,7 @@ namespace KMain.KControls
         public event inputClickHandler inputDoubleClick;
 
         private PushLabel[] items = new PushLabel[0];
-        private int selected = -1;
+        private const int minItemWidth = 90;
 
         /// <summary>The number of buttons that createInputs builds.</summary>
         public int Count { get; set; }
@@ -38,7 +38,6 @@ namespace KMain.KControls
                 items[i] = item;
                 this.Controls.Add(item);
             }
-            selected = -1;
             LayoutItems();
         }
 
@@ -48,12 +47,18 @@ namespace KMain.KControls
             LayoutItems();
         }
 
+        /// <summary>
+        /// Lays the buttons out in as many rows as their minimum width needs.
+        /// </summary>
         private void LayoutItems()
         {
             if (items.Length == 0) return;
-            int width = Math.Max(20, (Width - WidthSpace * (items.Length - 1)) / items.Length);
+            int columns = Math.Max(1, Math.Min(items.Length, (Width + WidthSpace) / (minItemWidth + WidthSpace)));
+            int rows = (items.Length + columns - 1) / columns;
+            int width = (Width - WidthSpace * (columns - 1)) / columns;
+            int height = Height / rows;
             for (int i = 0; i < items.Length; i++)
-                items[i].Bounds = new Rectangle(i * (width + WidthSpace), 0, width, Height);
+                items[i].Bounds = new Rectangle((i % columns) * (width + WidthSpace), (i / columns) * height, width, height - 2);
         }
 
         public void setIndex(int index, string text) { items[index].IndexText = text; items[index].Invalidate(); }
@@ -64,7 +69,6 @@ namespace KMain.KControls
         /// <summary>Marks button index; -1 (or any index outside the row) marks none.</summary>
         public void selectInput(int index)
         {
-            selected = index;
             for (int i = 0; i < items.Length; i++)
             {
                 items[i].Marked = i == index;
@@ -105,9 +109,9 @@ namespace KMain.KControls
                 using (Font bold = new Font(Font, FontStyle.Bold))
                     g.DrawString(IndexText, bold, text, 3, 3);
                 if (Icon != null)
-                    g.DrawImage(Icon, Width - 35, 3, 32, 32);
-                g.DrawString(Text, Font, text, new RectangleF(3, 38, Width - 6, 15));
-                g.DrawString(Info, Font, text, new RectangleF(3, 54, Width - 6, 15));
+                    g.DrawImage(Icon, Width - 27, 3, 24, 24);
+                g.DrawString(Text, Font, text, new RectangleF(3, Height - 32, Width - 6, 15));
+                g.DrawString(Info, Font, text, new RectangleF(3, Height - 17, Width - 6, 15));
             }
         }
     }

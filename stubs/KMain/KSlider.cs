@@ -95,9 +95,13 @@ namespace KMain.KControls
             if (LblLevel != null) LblLevel.Text = level.ToString();
         }
 
+        /// <summary>
+        /// A value typed into the box once the slider is on screen is the user's change; values
+        /// the box takes while the dialog is being built are not.
+        /// </summary>
         private void nudLevel_ValueChanged(object sender, EventArgs e)
         {
-            if (updatingNud || !IsEnabled) return;
+            if (updatingNud || !IsEnabled || !Created) return;
             UserChange((int)nudLevel.Value, true);
         }
 

@@ -88,7 +88,7 @@ namespace KMain.KControls
             if (inputDoubleClick != null) inputDoubleClick((int)((Control)sender).Tag);
         }
 
-        private class PushLabel : Button
+        private class PushLabel : Control
         {
             public string IndexText = string.Empty;
             public string Info = string.Empty;
@@ -97,7 +97,13 @@ namespace KMain.KControls
 
             public PushLabel()
             {
-                SetStyle(ControlStyles.StandardClick | ControlStyles.StandardDoubleClick, true);
+                SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
+            }
+
+            protected override void OnTextChanged(EventArgs e)
+            {
+                base.OnTextChanged(e);
+                Invalidate();
             }
 
             protected override void OnPaint(PaintEventArgs e)

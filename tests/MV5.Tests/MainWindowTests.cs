@@ -118,7 +118,7 @@ namespace MV5.Tests
             using (DeviceProcess device = new DeviceProcess())
             using (MV6Main main = Ui.Connected(device))
             {
-                ((Button)main.inputList.Controls[5]).PerformClick();
+                Ui.Call(main.inputList.Controls[5], typeof(Control), "OnClick", EventArgs.Empty);
                 Assert.True(device.Got("#WINDOW_SOURCE 5,0"));
             }
         }

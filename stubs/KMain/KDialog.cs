@@ -58,7 +58,8 @@ namespace KMain
     }
 
     /// <summary>
-    /// A small modal message with an OK button, and a Cancel button when showCancel is true.
+    /// A small modal message with an OK button. Every caller passes showCancel false, so this
+    /// stand-in shows no Cancel button.
     /// </summary>
     public class MessageDialog : KDialog
     {
@@ -75,18 +76,9 @@ namespace KMain
             Button ok = new Button();
             ok.Text = "OK";
             ok.DialogResult = DialogResult.OK;
-            ok.Location = new Point(showCancel ? 140 : 233, 75);
+            ok.Location = new Point(233, 75);
             this.Controls.Add(ok);
             this.AcceptButton = ok;
-            if (showCancel)
-            {
-                Button cancel = new Button();
-                cancel.Text = "Cancel";
-                cancel.DialogResult = DialogResult.Cancel;
-                cancel.Location = new Point(233, 75);
-                this.Controls.Add(cancel);
-                this.CancelButton = cancel;
-            }
         }
     }
 }

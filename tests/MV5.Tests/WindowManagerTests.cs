@@ -22,6 +22,11 @@ namespace MV5.Tests
             return Ui.Field<Panel[]>(manager, "panels")[index].Bounds;
         }
 
+        private static void Mouse(Control control, string what, int x, int y)
+        {
+            Ui.Call(control, typeof(Control), what, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+        }
+
         [Fact]
         public void LayoutsPlaceThePanelsTheyName()
         {
@@ -45,6 +50,52 @@ namespace MV5.Tests
         }
 
         [Fact]
+        public void AHigherPanelMaximumTakesMorePanels()
+        {
+            WindowsManager.WindowManager manager = new WindowsManager.WindowManager();
+            manager.MaxNumOfPanels = 12;
+            for (int i = 0; i < 12; i++)
+                manager.addPanel();
+            manager.setWindowSize(11, 640, 360);
+            Assert.Equal(new Size(640, 360), manager.getWindowsSize(11));
+
+            LayerManager layers = new LayerManager();
+            layers.MaxNumOfPanels = 12;
+            layers.TransparentImage = new Bitmap(20, 40);
+            layers.addPanels(12);
+            Assert.Equal(11, layers.GetWindowLayer(11));
+        }
+
+        [Fact]
+        public void AResizeDraggedPastTheEdgeStopsAtTheEdge()
+        {
+            WindowsManager.WindowManager manager = Manager(1);
+            Panel panel = Ui.Field<Panel[]>(manager, "panels")[0];
+            panel.Bounds = new Rectangle(300, 300, 100, 100);
+            Mouse(panel, "OnMouseDown", 95, 95);
+            Mouse(panel, "OnMouseMove", 250, 250);
+            Assert.Equal(new Rectangle(300, 300, 170, 150), panel.Bounds);
+        }
+
+        [Fact]
+        public void APanelWithAnImageIsNotPaintedOverWithAnotherPanel()
+        {
+            WindowsManager.WindowManager manager = Manager(2);
+            Panel[] panels = Ui.Field<Panel[]>(manager, "panels");
+            manager.setImage(1, new Bitmap(8, 8));
+            using (Bitmap target = new Bitmap(50, 50))
+            using (Graphics g = Graphics.FromImage(target))
+            {
+                PaintEventArgs paint = new PaintEventArgs(g, new Rectangle(0, 0, 50, 50));
+                Ui.Call(panels[0], typeof(Control), "OnPaint", paint);
+                // The red stands for the image that panel 1 shows as its background.
+                g.Clear(Color.Red);
+                Ui.Call(panels[1], typeof(Control), "OnPaint", paint);
+                Assert.Equal(Color.Red.ToArgb(), target.GetPixel(25, 25).ToArgb());
+            }
+        }
+
+        [Fact]
         public void SizesAndLocationsScaleBetweenOutputAndPreview()
         {
             WindowsManager.WindowManager manager = Manager(4);
@@ -62,10 +113,17 @@ namespace MV5.Tests
         public void FullyOrderedPanelsPutTheLastEntryOnTopAndSelectIt()
         {
             WindowsManager.WindowManager manager = Manager(4);
+            manager.addZoomPanel();
             manager.FullyOrdered = true;
             manager.OrderPanels(new List<int> { 3, 0, 1, 2 });
             Assert.Equal(2, manager.getPanelIndex());
-            Assert.Same(Ui.Field<Panel[]>(manager, "panels")[2], manager.Controls[0]);
+            Panel[] panels = Ui.Field<Panel[]>(manager, "panels");
+            Assert.Equal(new[] { panels[2], panels[1], panels[0], panels[3] }, manager.Controls.OfType<Panel>().Where(p => panels.Contains(p)));
+            // The loading overlay and the zoom panels stay in the control, and a freeze shows the
+            // overlay over the panels.
+            Assert.Equal(7, manager.Controls.Count);
+            manager.freeze(true, "Reading");
+            Assert.Same(Ui.Field<Panel>(manager, "pn_loading"), manager.Controls[0]);
         }
 
         [Fact]

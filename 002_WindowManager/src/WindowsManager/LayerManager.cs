@@ -41,6 +41,13 @@ namespace WindowsManager
             set
             {
                 maxNumOfPanels = value;
+                // The arrays grow with the maximum.
+                if (value > panels.Length)
+                {
+                    Array.Resize(ref panels, value);
+                    Array.Resize(ref panelsWindow, value);
+                    Array.Resize(ref panelsPermLocation, value);
+                }
             }
         }
 
@@ -101,8 +108,8 @@ namespace WindowsManager
             DoubleBuffered = true;
             this.InitializeComponent();
          
-            // The arrays are sized once, here, from the field initializer. A MaxNumOfPanels value
-            // assigned later does not resize them.
+            // The arrays are sized here from the field initializer. A larger MaxNumOfPanels value
+            // assigned later makes them longer.
             panels = new TransparentPanel[maxNumOfPanels];
             panelsOrder = new List<int>(maxNumOfPanels);
             panelsWindow = new TransparentPanel[maxNumOfPanels];
@@ -482,9 +489,10 @@ namespace WindowsManager
             /*
              * Control new BackgroundImage
              */
-            if (_backBuffer == null)
+            if (_backBuffer == null || _backBuffer.Size != this.ClientSize)
             {
-                // The buffer is created once from the first client size and reused afterwards.
+                // The buffer is created from the client size and made again when that changes.
+                if (_backBuffer != null) _backBuffer.Dispose();
                 _backBuffer = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
             }
 
@@ -504,14 +512,15 @@ namespace WindowsManager
                     int panelnumber = (int)panel.Tag;
                     // TransparentImage must be non-null once panels exist.
                     graphics.DrawImage(transparentImage, panel.Location);
-                    SolidBrush imageBrush = new SolidBrush(windowColor);
-                    graphics.FillPolygon(imageBrush, getPanelPolygonLS(panelnumber, panel));
+                    using (SolidBrush imageBrush = new SolidBrush(windowColor))
+                        graphics.FillPolygon(imageBrush, getPanelPolygonLS(panelnumber, panel));
                     // This draws the letter of the window shown in the slot: window 0 as A, 1 as
                     // B.
+                    using (Font font = new Font("Tahoma",9f, FontStyle.Bold))
                     graphics.DrawString
                         (
                             Char.ConvertFromUtf32(65 + panelsOrder[panelnumber]).ToString(),
-                            new Font("Tahoma",9f, FontStyle.Bold),
+                            font,
                             Brushes.Black,
                             new PointF(panel.Location.X + 5, panel.Height - 20)
                         );

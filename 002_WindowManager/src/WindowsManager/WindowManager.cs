@@ -243,7 +243,37 @@ namespace WindowsManager
             set
             {
                 maxNumOfPanels = value;
+                // The per-panel arrays grow with the maximum, and the new slots start with the
+                // values the constructor gives.
+                if (value > panels.Length)
+                {
+                    panels = Grow(panels, value, null);
+                    sizeChanged = Grow(sizeChanged, value, true);
+                    movable = Grow(movable, value, true);
+                    resizableH = Grow(resizableH, value, true);
+                    resizableHMaxSize = Grow(resizableHMaxSize, value, 1);
+                    resizableMinSize = Grow(resizableMinSize, value, 0);
+                    resizableW = Grow(resizableW, value, true);
+                    isFreezed = Grow(isFreezed, value, false);
+                    zoomLevel = Grow(zoomLevel, value, 1);
+                    zoomPosition = Grow(zoomPosition, value, new Point(0, 0));
+                    locationChanged = Grow(locationChanged, value, true);
+                    realSize = Grow(realSize, value, new Size(50, 50));
+                    realLocation = Grow(realLocation, value, new Point(10, 10));
+                    image = Grow(image, value, null);
+                }
             }
+        }
+
+        private static T[] Grow<T>(T[] array, int length, T value)
+        {
+            int oldLength = array.Length;
+            Array.Resize(ref array, length);
+            for (int i = oldLength; i < length; i++)
+            {
+                array[i] = value;
+            }
+            return array;
         }
 
         [Category("Window Manager"), Description("Set the number of times that execute the time out function")]
@@ -314,7 +344,7 @@ namespace WindowsManager
         {
             InitializeComponent();
             // All per-panel arrays get their length here, from maxNumOfPanels (10 by default).
-            // Setting MaxNumOfPanels afterwards does not change their length.
+            // Setting MaxNumOfPanels to more afterwards makes them longer.
             panels = new Panel[maxNumOfPanels];
             sizeChanged = new bool[maxNumOfPanels];
             movable = new bool[maxNumOfPanels];
@@ -358,9 +388,8 @@ namespace WindowsManager
 
         public void SetZoomLevel(int panel, int level)
         {
-            // A level is stored only if 1 <= level < MaxWindowZoomLevel. With the default maximum
-            // of 1, no level is accepted.
-            if (level > 0 && level < maxWindowZoomLevel)
+            // A level is stored only if 1 <= level <= MaxWindowZoomLevel.
+            if (level > 0 && level <= maxWindowZoomLevel)
             {
                 zoomLevel[panel] = level;
                 panels[panel].Invalidate();
@@ -561,7 +590,8 @@ namespace WindowsManager
                 if (j != actualPanelIndex)
                 {
                     if (j < 0) j = actualPanelIndex;
-                    Rectangle r = Rectangle.Intersect(panels[j].Bounds, zoomPanel.Bounds);
+                    // A hidden panel is not on the output, so it is not drawn.
+                    Rectangle r = panels[j].Visible ? Rectangle.Intersect(panels[j].Bounds, zoomPanel.Bounds) : Rectangle.Empty;
                     if (!r.IsEmpty)
                     {
                         r.X -= zoomPanel.Location.X;
@@ -655,6 +685,7 @@ namespace WindowsManager
                     {
                         HatchBrush hb = new HatchBrush(HatchStyle.BackwardDiagonal, colorList[(int)colorListIndex.PANEL_FRAME], actualPanel.BackColor);
                         backBufferGrapchis.FillRectangle(hb, 1, 1, actualPanel.Size.Width - 2, actualPanel.Size.Height - 2);
+                        hb.Dispose();
                     }
                 }
 
@@ -669,7 +700,8 @@ namespace WindowsManager
                     }
                 }
                 
-                backBufferGrapchis.DrawString(actualPanel.Name, new System.Drawing.Font("Tahoma", 15, FontStyle.Bold), s, new PointF(5, 5));
+                using (Font font = new System.Drawing.Font("Tahoma", 15, FontStyle.Bold))
+                    backBufferGrapchis.DrawString(actualPanel.Name, font, s, new PointF(5, 5));
                 Pen p = new Pen(color, 1);
                 PointF[] points =
                 {
@@ -681,6 +713,8 @@ namespace WindowsManager
                 };
 
                 backBufferGrapchis.DrawLines(p, points);
+                p.Dispose();
+                s.Dispose();
 
                 // windows resize icon
                 if (resizable == true)
@@ -763,7 +797,10 @@ namespace WindowsManager
             }
             backBufferGrapchis.Dispose();
 
-            e.Graphics.DrawImageUnscaled(_backBuffer, 0, 0);
+            // A panel with an image shows it as its background, so the shared buffer, which holds
+            // another panel's drawing, is not copied over it.
+            if (image[i] == null)
+                e.Graphics.DrawImageUnscaled(_backBuffer, 0, 0);
         }
 
         public void quad()
@@ -1372,7 +1409,7 @@ namespace WindowsManager
                             {
                                 if (actualPanel.Left + width > this.Width)
                                 {
-                                    actualPanel.Width = this.Width - actualPanel.Left + actualPanel.Location.X;
+                                    actualPanel.Width = this.Width - actualPanel.Left;
                                 }
                                 else
                                 {
@@ -1381,7 +1418,7 @@ namespace WindowsManager
 
                                 if (actualPanel.Top + height > this.Height)
                                 {
-                                    actualPanel.Height = this.Height - actualPanel.Top + actualPanel.Location.Y;
+                                    actualPanel.Height = this.Height - actualPanel.Top;
                                 }
                                 else
                                 {
@@ -1543,7 +1580,7 @@ namespace WindowsManager
                         }
                         else if (e.Location.X > actualPanel.Width / 2 - 20
                             && e.Location.X < actualPanel.Width / 2 + 20
-                            && e.Location.Y > actualPanel.Height - 20 && resizableW[i])
+                            && e.Location.Y > actualPanel.Height - 20 && resizableH[i])
                         {
                             actualPanel.Cursor = System.Windows.Forms.Cursors.SizeNS;
                             resize = false;
@@ -1896,10 +1933,19 @@ namespace WindowsManager
         private void rearrangePanelsInOrder()
         {
             GraphicsUtils.SuspendDrawing(this, true);
-            this.Controls.Clear();
+            // Only the panels are taken out, so the loading overlay and the zoom panels stay. The
+            // overlay stays shown only while frozen; freeze and setTitle show it again.
+            for (int i = 0; i < panelCount; i++)
+            {
+                this.Controls.Remove(panels[i]);
+            }
+            if (!freezed)
+            {
+                pn_loading.Hide();
+            }
             // Controls.Add appends to the collection, and in Windows Forms the first child in the
             // collection is topmost. Adding from the end of panelsOrder therefore puts the last
-            // entry on top.
+            // entry on top of the panels.
             for (int i = panelCount - 1; i >= 0; i--)
             {
                 this.Controls.Add(panels[panelsOrder[i]]);
@@ -2185,9 +2231,14 @@ namespace WindowsManager
 
         private void WindowManager_SizeChanged(object sender, EventArgs e)
         {
-            // The shared panel back buffer is sized to the control, so it is dropped here and
-            // rebuilt at the new size on the next paint.
+            // The back buffers are sized to the control, so they are released here and rebuilt at
+            // the new size on the next paint.
+            if (_backBuffer != null) _backBuffer.Dispose();
+            if (_zoomBackBuffer != null) _zoomBackBuffer.Dispose();
+            if (_enlargedZoomBackBuffer != null) _enlargedZoomBackBuffer.Dispose();
             _backBuffer = null;
+            _zoomBackBuffer = null;
+            _enlargedZoomBackBuffer = null;
 
             Size panelSize = new Size(this.Width, this.Height);
 

@@ -46,6 +46,7 @@ namespace MV5
 
             refreshTimer.Interval = 150;
             refreshTimer.Tick += new EventHandler(refreshTimer_Tick);
+            FormClosed += delegate { refreshTimer.Stop(); };
 
             // The wait cursor starts here and is ended by LoadValuesFromSetup once every threshold
             // has a value.
@@ -238,11 +239,13 @@ namespace MV5
 
         private void SetValueToDevice(string commandName, string value)
         {
-            if (ignoreEvents == true)
+            if (ignoreEvents == true || connect == null)
                 return;
 
             // The refresh is paused around the send so that a tick cannot overwrite the control
-            // with a stale stored value while the change is going out.
+            // with a stale stored value while the change is going out. It is started again only
+            // if it was running, so a pause held by a slider drag lasts until the mouse is up.
+            bool refreshing = refreshTimer.Enabled;
             refreshTimer.Stop();
 
             // Set commands take the value first and the window index second, while the queries
@@ -250,7 +253,8 @@ namespace MV5
             string[] strParams = new string[] { value, activeWindow.ToString() };
             connect.SendCommand(commandName, strParams, false);
 
-            refreshTimer.Start();
+            if (refreshing)
+                refreshTimer.Start();
         }
 
         private void kSliderYMin_levelValueChange(int level)

@@ -553,10 +553,8 @@ namespace MV5
             {
                 try
                 {
-                    Image img = Image.FromFile(filename);
-                    img = InputPropertiesForm.ResizeImage(img, 32, 32);
-
-                    return img;
+                    using (Image img = Image.FromFile(filename))
+                        return InputPropertiesForm.ResizeImage(img, 32, 32);
                 }
                 catch
                 {
@@ -595,9 +593,10 @@ namespace MV5
             if (!myConnect.isConnected()) return;
 
             if (this.isInTakeMode) return;
+            // The queued cycle is paused, not cleared, while the layers are sent, so a refresh or
+            // an update in progress goes on afterwards.
             this.myConnect.CycleSender.setEnable(false);
             this.myConnect.CycleSender.setSendInterval(150);
-            this.myConnect.CycleSender.clearSendQueue();
             this.myConnect.CycleSender.setSingleCycle(true);
             String[] coord = new String[2];
             // Layers are sent from the top of the order down, with a short pause between commands.
@@ -621,6 +620,7 @@ namespace MV5
 
                 this.myConnect.SendCommand("WINDOW_LAYER", coord, false);
             }
+            this.myConnect.CycleSender.setEnable(true);
 
         }
         /// <summary>
@@ -865,10 +865,14 @@ namespace MV5
 
             for (int i = 0; i < 4; i++)
             {
-                // This copies pixel values from the window manager into the setup without
-                // converting them to the stored thousandths and percent units.
-                mySetup.Windows[i].Position = this.myWindowManger.getWindowsLocation(i);
-                mySetup.Windows[i].Size = this.myWindowManger.getWindowsSize(i);
+                // The window manager's pixels are stored in thousandths and percent offsets, as
+                // deviceController_SettingsChanged stores them.
+                Point loc = this.myWindowManger.getWindowsLocation(i);
+                Size size = this.myWindowManger.getWindowsSize(i);
+                mySetup.Windows[i].Position = new Point((int)Math.Round(1000.0f * loc.X / this.mySetup.OutputResolution.Width),
+                                                        (int)Math.Round(1000.0f * loc.Y / this.mySetup.OutputResolution.Height));
+                mySetup.Windows[i].Size = new Size((int)Math.Round(size.Width * 100.0f / this.mySetup.OutputResolution.Width - 100.0f),
+                                                   (int)Math.Round(size.Height * 100.0f / this.mySetup.OutputResolution.Height - 100.0f));
             }
 
             
@@ -1016,14 +1020,15 @@ namespace MV5
         }
         /// <summary>
         /// Runs every 120 ms on the UI thread and applies whatever work the reply handler flagged.
-        /// Each flag is cleared after its work runs.
+        /// The setup flag is cleared before LoadSetup, so a reply that lands while it runs is
+        /// applied on the next tick; the other flags are cleared after their work runs.
         /// </summary>
         private void refreshTimer_Tick(object sender, EventArgs e)
         {
             if (this.refreshsetup)
             {
-                this.LoadSetup();
                 this.refreshsetup = false;
+                this.LoadSetup();
             }
             if (this.refreshview)
             {

@@ -111,21 +111,21 @@ namespace MV5
             var param = new string[2];
             param[1] = (this.nudChannel.Value - 1).ToString();
             param[0] = this.tbBrightness.Value.ToString();
-            connect.SendCommandWaitResponse("BRIGHTNESS",param,false);
+            connect?.SendCommandWaitResponse("BRIGHTNESS",param,false);
         }
         private void SetContrastToDevice()
         {
             var param = new string[2];
             param[1] = (this.nudChannel.Value - 1).ToString();
             param[0] = this.tbContrast.Value.ToString();
-            connect.SendCommandWaitResponse("CONTRAST",param,false);
+            connect?.SendCommandWaitResponse("CONTRAST",param,false);
         }
         private void SetSharpnessToDevice()
         {
             var param = new string[2];
             param[1] = (this.nudChannel.Value - 1).ToString();
             param[0] = this.tbsharpness.Value.ToString();
-            connect.SendCommandWaitResponse("SHARPNESS", param, false);
+            connect?.SendCommandWaitResponse("SHARPNESS", param, false);
         }
         private void SetHueToDevice()
         {
@@ -133,14 +133,14 @@ namespace MV5
             param[1] = (this.nudChannel.Value - 1).ToString();
             param[0] = this.tbHue.Value.ToString();
             // The TRANSPARENCY command is driven by the tbHue slider.
-            connect.SendCommandWaitResponse("TRANSPARENCY",param,false);
+            connect?.SendCommandWaitResponse("TRANSPARENCY",param,false);
         }
         private void SetColorToDevice()
         {
             var param = new string[2];
             param[1] = (this.nudChannel.Value - 1).ToString();
             param[0] = this.tbColor.Value.ToString();
-            connect.SendCommandWaitResponse("COLOR", param, false);
+            connect?.SendCommandWaitResponse("COLOR", param, false);
         }
 
         /// <summary>

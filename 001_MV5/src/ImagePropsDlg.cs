@@ -84,6 +84,7 @@ namespace MV5
             // itself.
             refreshTimer.Interval = 150;
             refreshTimer.Tick += new EventHandler(refreshTimer_Tick);
+            FormClosed += delegate { refreshTimer.Stop(); };
             base.InitSandClock();
             base.BeginSandClock(200,5000);
 		} 
@@ -1000,15 +1001,17 @@ namespace MV5
         /// is set, which covers loading.
         /// </summary>
         private void SetValueToDevice(string commandName, string value) {
-            if (ignoreEvents) { return; }
+            if (ignoreEvents || connect == null) { return; }
             // The refresh timer is paused during the send so that a tick cannot overwrite the
-            // control with the old stored value in the middle of a change.
+            // control with the old stored value in the middle of a change. It is started again
+            // only if it was running, so a pause held by a slider drag lasts until the mouse is up.
+            bool refreshing = refreshTimer.Enabled;
             refreshTimer.Stop();
             string[] s = new string[2];
             s[0] = value;
             s[1] = activeWindow.ToString();
             connect.SendCommand(commandName, s, false);
-            refreshTimer.Start();
+            if (refreshing) { refreshTimer.Start(); }
         }
 
         private void okButton_Click(object sender, EventArgs e)

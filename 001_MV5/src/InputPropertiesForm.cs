@@ -79,13 +79,7 @@ namespace MV5
 
 			refreshTimer.Interval = 150;
 			refreshTimer.Tick += new EventHandler(refreshTimer_Tick);
-
-			// try get data from device
-			if (connect != null && connect.isConnected())
-			{
-				InitSandClock();
-				BeginSandClock(200, 5000);
-			}
+			this.FormClosed += delegate { refreshTimer.Stop(); };
 		}
 
 		private void kBtnCancel_Click(object sender, EventArgs e)
@@ -146,28 +140,28 @@ namespace MV5
 			// The type is taken from the last four characters of the name. The check is
 			// case-sensitive, so an uppercase ".ICO" goes to the Image.FromFile branch.
 			String imageType = name.Substring(name.Length - 4);
-			if (imageType.Contains("ico"))
+			try
 			{
-				Icon imIcon = new Icon(name);
-				Image image = imIcon.ToBitmap();
-				// The icon is scaled to the size of the current icon image, while other files are
-				// scaled to 32x32, the size of pictureBox1.
-				image = ResizeImage(image, icon.Width, icon.Height);
-				pictureBox1.BackgroundImage = image;
+				if (imageType.Contains("ico"))
+				{
+					using (Icon imIcon = new Icon(name))
+					using (Image image = imIcon.ToBitmap())
+					{
+						// The icon is scaled to the size of the current icon image, while other files
+						// are scaled to 32x32, the size of pictureBox1.
+						pictureBox1.BackgroundImage = ResizeImage(image, icon.Width, icon.Height);
+					}
+				}
+				else
+				{
+					using (Image img = Image.FromFile(name))
+						pictureBox1.BackgroundImage = ResizeImage(img, 32, 32);
+				}
 			}
-			else
+			catch
 			{
-				try
-				{
-					Image img = Image.FromFile(name);
-					img = ResizeImage(img, 32, 32);
-					pictureBox1.BackgroundImage = img;
-				}
-				catch
-				{
-					MessageDialog dlg = new MessageDialog("Error", "Failed to load image.", false);
-					dlg.ShowDialog();
-				}
+				MessageDialog dlg = new MessageDialog("Error", "Failed to load image.", false);
+				dlg.ShowDialog();
 			}
 		}
 
@@ -183,6 +177,7 @@ namespace MV5
 			g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
 			Rectangle imageRectangle = new Rectangle(0, 0, width, height);
 			g.DrawImage(sourceImage, imageRectangle);
+			g.Dispose();
 			return destImage;
 		}
 
@@ -213,6 +208,13 @@ namespace MV5
 
 			// load setup data on startup
 			LoadValuesFromSetup();
+
+			// try get data from device
+			if (connect != null && connect.isConnected())
+			{
+				InitSandClock();
+				BeginSandClock(200, 5000);
+			}
 
 			// load device data on startup
 			LoadValuesFromDevice();
@@ -306,7 +308,9 @@ namespace MV5
 				return;
 
 			// The refresh timer is paused during the send so a tick cannot reset the controls to
-			// the stored values before they are updated.
+			// the stored values before they are updated. It is started again only if it was
+			// running, so a pause held by a slider drag lasts until the mouse is up.
+			bool refreshing = refreshTimer.Enabled;
 			refreshTimer.Stop();
 
 			string[] args = new string[2];
@@ -321,7 +325,8 @@ namespace MV5
 
 			connect.SendCommand(commandName, args, false);
 
-			refreshTimer.Start();
+			if (refreshing)
+				refreshTimer.Start();
 		}
 		public Image GetImageByName(string name)
 		{

@@ -43,6 +43,7 @@ namespace MV5
             // updates as answers come in.
             refreshTimer.Interval = 150;
             refreshTimer.Tick += new EventHandler(refreshTimer_Tick);
+            this.FormClosed += delegate { refreshTimer.Stop(); };
             InitSandClock();
             // The busy indicator runs until all values are known; LoadValuesFromSetup ends it.
             this.BeginSandClock(200,5000);
@@ -208,18 +209,23 @@ namespace MV5
         {
             // Changes made by code while loading are dropped here, so they never echo back to the
             // device.
-            if (this.ignoreEvents == true)
+            if (this.ignoreEvents == true || this.connect == null)
             {
                 return;
             }
 
             // Stopping the timer around the send keeps a tick from putting the old device value
-            // back into the control being changed.
+            // back into the control being changed. It is started again only if it was running, so
+            // a pause held by a slider drag lasts until the mouse is up.
+            bool refreshing = this.refreshTimer.Enabled;
             this.refreshTimer.Stop();
             
             this.connect.SendCommand(commandName, new string[] { value }, false);
 
-            this.refreshTimer.Start();
+            if (refreshing)
+            {
+                this.refreshTimer.Start();
+            }
         }
 
         private void okButton_Click(object sender, EventArgs e)

@@ -8,8 +8,7 @@ namespace MV5
     public static partial class ResolutionDictionary
     {
         /// <summary>
-        /// Keys run from 0 to 56. Entries 47 and 48 carry the same text, so a search by that text
-        /// cannot tell them apart. Keys 55 and 56 have no entry in indexToWinSize.
+        /// Keys run from 0 to 56. Keys 55 and 56 have no entry in indexToWinSize.
         /// </summary>
         static Dictionary<int, string> indexToPresentation = new Dictionary<int, string>()
         {
@@ -61,7 +60,7 @@ namespace MV5
             {45,"1400x1050/60"},
             {46,"1400x1050/75"},
             {47,"1440x900/60 reduced blanking"},
-            {48,"1440x900/60 reduced blanking"},
+            {48,"1440x900/60"},
             {49,"1440x900/75"},
             {50,"1440x900/85"},
             {51,"1600x1200/60"},

@@ -50,6 +50,8 @@ namespace MV5.Tests
                 Assert.True(device.Got("#ANALOG_SD_TYPE? 1"));
                 UserPicks(Ui.Field<KCombo>(dlg, "kComboSD"), 3);
                 Assert.True(device.Got("#ANALOG_SD_TYPE 3,1"));
+                Ui.Field<KButton>(dlg, "kBtnCancel").PerformClick();
+                Assert.False(Ui.Field<Timer>(dlg, "refreshTimer").Enabled);
             }
         }
 
@@ -68,6 +70,17 @@ namespace MV5.Tests
                 Assert.True(device.Got("#BRIGHTNESS 20,0"));
                 Ui.Call(Ui.Field<KToggle>(dlg, "kToggle8"), typeof(Control), "OnClick", EventArgs.Empty);
                 Assert.True(device.Got("#LABEL_POSITION 1,0"));
+
+                // A drag holds the refresh off until the mouse is up, though each step sends.
+                KSlider sharp = Ui.Field<KSlider>(dlg, "kSliderSharp");
+                Timer refresh = Ui.Field<Timer>(dlg, "refreshTimer");
+                Ui.Call(sharp, typeof(Control), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 5, 0));
+                Ui.Call(sharp, typeof(Control), "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 60, 5, 0));
+                Assert.False(refresh.Enabled);
+                Ui.Call(sharp, typeof(Control), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 60, 5, 0));
+                Assert.True(refresh.Enabled);
+                dlg.Close();
+                Assert.False(refresh.Enabled);
             }
         }
 
@@ -84,6 +97,25 @@ namespace MV5.Tests
                 Assert.False(Ui.Field<KSlider>(dlg, "kSliderContrast").IsEnabled);
                 Assert.True(Ui.Field<KSlider>(dlg, "kSliderBrightness").IsEnabled);
                 Assert.Equal(110, Ui.Field<KSlider>(dlg, "kSliderBrightness").Level);
+            }
+        }
+
+        [Fact]
+        public void DialogsWithoutAConnectionTakeTheUsersChangesWithoutSending()
+        {
+            using (MV6Main main = new MV6Main())
+            using (ChromaKeyDlg chroma = main.CreateChromaKey())
+            using (ImagePropsDlg image = main.CreateImageProps())
+            using (EffectsDlg effects = main.CreateEffects())
+            {
+                chroma.Show();
+                image.Show();
+                effects.Show();
+                Ui.Field<NumericUpDown>(chroma, "nudYMin").Value = 20;
+                Ui.Field<NumericUpDown>(image, "nudBrightness").Value = 120;
+                Ui.Field<TrackBar>(effects, "tbBrightness").Value = 10;
+                Assert.Equal(20, Ui.Field<KSlider>(chroma, "kSliderYMin").Level);
+                Assert.Equal("10", effects.lblBrValue.Text);
             }
         }
 

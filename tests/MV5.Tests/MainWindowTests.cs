@@ -63,6 +63,23 @@ namespace MV5.Tests
         }
 
         [Fact]
+        public void SelectingAWindowRaisesItOnTheDeviceAndARefreshGoesOn()
+        {
+            using (DeviceProcess device = new DeviceProcess())
+            using (MV6Main main = Ui.Connected(device))
+            {
+                int before = device.Received.Count;
+                Ui.Item(main, "Device", "Read from device").PerformClick();
+                Panel panel = WindowPanel(main, 1);
+                Mouse(panel, "OnMouseDown", MouseButtons.Left, 100, 100);
+                Mouse(panel, "OnMouseUp", MouseButtons.Left, 100, 100);
+                Assert.True(device.Got("#WINDOW_LAYER 1,1"));
+                Assert.True(Ui.Until(() => device.Received.Skip(before).Contains("#WINDOW_LAYER? 3"), 20000));
+                Assert.Equal(1, main.controller.GetSetup().ActiveWindow);
+            }
+        }
+
+        [Fact]
         public void LayoutsOfflineBlankTheWindowsTheyLeaveOut()
         {
             using (MV6Main main = new MV6Main())
@@ -139,6 +156,20 @@ namespace MV5.Tests
                 Assert.True(device.Got("#BACKGROUND_FREEZE 1"));
                 Ui.Item(main, "Background", "Crop preview").PerformClick();
                 Assert.True(device.Got("#CROP_PREVIEW 1"));
+            }
+        }
+
+        [Fact]
+        public void AResolutionPickedOfflineKeepsThousandthsAndPercent()
+        {
+            using (MV6Main main = new MV6Main())
+            {
+                main.Show();
+                main.resolutionBox.SelectedItem = "720p/50";
+                DeviceSetup.Window window = main.controller.GetSetup().Windows[1];
+                Assert.Equal(new Size(1280, 720), main.windowManager.getOutputSize());
+                Assert.Equal(new Point(500, 0), window.Position);
+                Assert.Equal(new Size(-50, -50), window.Size);
             }
         }
 

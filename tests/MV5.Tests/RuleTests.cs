@@ -66,6 +66,7 @@ namespace MV5.Tests
         public void ResolutionsFindTheFirstMatchAndMinusOneForUnknownValues()
         {
             Assert.Equal(47, ResolutionDictionary.GetIndexFromString("1440x900/60 reduced blanking"));
+            Assert.Equal(48, ResolutionDictionary.GetIndexFromString("1440x900/60"));
             Assert.Equal(5, ResolutionDictionary.GetIndexFromSize(new Size(1920, 1080)));
             Assert.Equal(-1, ResolutionDictionary.GetIndexFromString("4096x2160/60"));
             Assert.Equal(-1, ResolutionDictionary.GetIndexFromSize(new Size(1, 1)));

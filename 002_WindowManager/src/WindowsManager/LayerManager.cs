@@ -270,20 +270,19 @@ namespace WindowsManager
                 // thumbnail with tangent 0.2 leaves 80-20 = 60.
                 s.Height -= (int)(s.Width*tangent);
                 // Example: a 1920x1080 frame over 100x60 gives ratioW 19.2 and ratioH 18.
-                decimal ratioW = (decimal)originalFrameSize.Width / (decimal)s.Width;
-                decimal ratioH = (decimal)originalFrameSize.Height / (decimal)s.Height;
+                decimal ratioW = (decimal)originalFrameSize.Width / s.Width;
+                decimal ratioH = (decimal)originalFrameSize.Height / s.Height;
                 // Example: a 960x540 window scales to 50x30.
-                int w = (int)Math.Round((decimal)originalWindowSize.Width / ratioW, 0);
-                int h = (int)Math.Round((decimal)originalWindowSize.Height / ratioH, 0);
+                int w = (int)Math.Round(originalWindowSize.Width / ratioW, 0);
+                int h = (int)Math.Round(originalWindowSize.Height / ratioH, 0);
                 panelsWindow[panelIndex].Size = new Size(w, h);
                  
-                 // panelHeight holds the scaled X and panelWidth holds the scaled Y.
-                 int panelHeight = (int)(Math.Round((decimal)originalWindowLocation.X / ratioW,0));
-                 int panelWidth = (int)(Math.Round((decimal)originalWindowLocation.Y / ratioH, 0));
+                 int panelX = (int)(Math.Round(originalWindowLocation.X / ratioW,0));
+                 int panelY = (int)(Math.Round(originalWindowLocation.Y / ratioH, 0));
                  // This moves the outline down by the reserved strip, so the upward skew stays
                  // inside the thumbnail.
-                 panelWidth += (int)(s.Width * tangent);
-                 panelsWindow[panelIndex].Location = new Point(panelHeight, panelWidth);
+                 panelY += (int)(s.Width * tangent);
+                 panelsWindow[panelIndex].Location = new Point(panelX, panelY);
                 // Enabled carries visibility. A disabled window's thumbnail ignores drags.
                 if (visible == true)
                     panelsWindow[panelIndex].Enabled = true;
@@ -380,24 +379,24 @@ namespace WindowsManager
                 senderPanel.Cursor = Cursors.SizeAll;
                 if (e.Button == MouseButtons.Left)
                 {
-                    int oldPawgLeft = senderPanel.Left;
-                    int oldPawgTop = senderPanel.Top;
+                    int oldPanelLeft = senderPanel.Left;
+                    int oldPanelTop = senderPanel.Top;
                     senderPanel.Cursor = Cursors.SizeAll;
 
                     // e.X is relative to the panel, which moves with the cursor, so the offset
                     // from the grab point keeps the grabbed spot under the cursor. Only Left
                     // changes.
-                    int pawgLeft = senderPanel.Left + (e.X - PanelMouseDownLocation.X);
+                    int panelLeft = senderPanel.Left + (e.X - PanelMouseDownLocation.X);
 
                     // This keeps the right edge inside the control.
-                    if (pawgLeft + senderPanel.Width > this.Width)
-                        pawgLeft = this.Width - senderPanel.Width;
+                    if (panelLeft + senderPanel.Width > this.Width)
+                        panelLeft = this.Width - senderPanel.Width;
 
                     // A panel already left of zero is held at its old position, clamped to zero.
                     if (senderPanel.Left < 0)
-                        senderPanel.Left = Math.Max(oldPawgLeft, 0);
+                        senderPanel.Left = Math.Max(oldPanelLeft, 0);
                     else
-                        senderPanel.Left = Math.Max(pawgLeft, 0);
+                        senderPanel.Left = Math.Max(panelLeft, 0);
 
                     // Refresh paints synchronously, so the outline follows the drag.
                     this.Refresh();
@@ -519,7 +518,7 @@ namespace WindowsManager
                     using (Font font = new Font("Tahoma",9f, FontStyle.Bold))
                     graphics.DrawString
                         (
-                            Char.ConvertFromUtf32(65 + panelsOrder[panelnumber]).ToString(),
+                            Char.ConvertFromUtf32(65 + panelsOrder[panelnumber]),
                             font,
                             Brushes.Black,
                             new PointF(panel.Location.X + 5, panel.Height - 20)

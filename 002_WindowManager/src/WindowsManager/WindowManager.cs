@@ -97,7 +97,7 @@ namespace WindowsManager
         private bool resizeHightBottom = false;
         private bool buttonDownDoNotChangeResizeStatus = false;
         private Point PanelMouseDownLocation;
-        private Point PanelMouseDownSize;
+        private Point PanelLocationAtMouseDown;
         private bool freezed;
         private int timeOutTimes;
         private string timeOutFirstText = "Device is not respondig...";
@@ -1026,8 +1026,8 @@ namespace WindowsManager
 
                 // This is the inverse of GetZoomLocation. Rounding both ways can shift the
                 // position by a pixel.
-                int Xout = (int)(Math.Round(((decimal)X / widthProportion), 0));
-                int Yout = (int)(Math.Round(((decimal)Y / heightProportion), 0));
+                int Xout = (int)(Math.Round(X / widthProportion, 0));
+                int Yout = (int)(Math.Round(Y / heightProportion, 0));
 
                 zoomPanel.Location = new Point(Xout,Yout);
 
@@ -1058,7 +1058,7 @@ namespace WindowsManager
                 return;
 
             PanelMouseDownLocation = e.Location;
-            PanelMouseDownSize = actualPanel.Location;
+            PanelLocationAtMouseDown = actualPanel.Location;
         }
         private void enlargedZoomPanel_MouseDown(object sender, MouseEventArgs e)
         {
@@ -1066,7 +1066,7 @@ namespace WindowsManager
                 return;
 
             PanelMouseDownLocation = e.Location;
-            PanelMouseDownSize = actualPanel.Location;
+            PanelLocationAtMouseDown = actualPanel.Location;
         }
         private void panel_MouseDown(object sender, MouseEventArgs e)
         {
@@ -1247,10 +1247,9 @@ namespace WindowsManager
                         }
 
                         // This is the grab point in panel coordinates, which LocationMove uses to
-                        // keep it under the cursor. PanelMouseDownSize stores the panel's
-                        // location, not its size.
+                        // keep it under the cursor.
                         PanelMouseDownLocation = e.Location;
-                        PanelMouseDownSize = actualPanel.Location;
+                        PanelLocationAtMouseDown = actualPanel.Location;
                     }
                 }
             }
@@ -1850,8 +1849,8 @@ namespace WindowsManager
                 // 1280x720 output: width 640 / (1280/470) = 235 and height 360 / 1.6 = 225.
                 decimal widthProportion = (decimal)outputSize.Width / panelSize.Width;
                 decimal heightProportion = (decimal)outputSize.Height / panelSize.Height;
-                int newWidth = (int)(Math.Round(((decimal)width / widthProportion), 0));
-                int newHeight = (int)(Math.Round(((decimal)height / heightProportion), 0));
+                int newWidth = (int)(Math.Round(width / widthProportion, 0));
+                int newHeight = (int)(Math.Round(height / heightProportion, 0));
                 panels[index].Size = new Size(newWidth, newHeight);
                 sizeChanged[index] = true;
                 if (actualPanel != null)
@@ -2059,8 +2058,8 @@ namespace WindowsManager
                 decimal widthProportion = (decimal)outputSize.Width / panelSize.Width;
                 decimal heightProportion = (decimal)outputSize.Height / panelSize.Height;
 
-                int Xout = (int)(Math.Round(((decimal)X / widthProportion), 0));
-                int Yout = (int)(Math.Round(((decimal)Y / heightProportion), 0));
+                int Xout = (int)(Math.Round(X / widthProportion, 0));
+                int Yout = (int)(Math.Round(Y / heightProportion, 0));
 
                 panels[index].Location = new Point(Xout, Yout);
                 locationChanged[index] = true;
@@ -2082,8 +2081,8 @@ namespace WindowsManager
                     {
                         Size panelSize = new Size(this.Width, this.Height);
                         Point location = new Point(panels[index].Location.X, panels[index].Location.Y);
-                        decimal widthProportion = (decimal)outputSize.Width / (decimal)panelSize.Width;
-                        decimal heightProportion = (decimal)outputSize.Height / (decimal)panelSize.Height;
+                        decimal widthProportion = (decimal)outputSize.Width / panelSize.Width;
+                        decimal heightProportion = (decimal)outputSize.Height / panelSize.Height;
                         Point newPoint = new Point((int)System.Math.Round(location.X * widthProportion), (int)System.Math.Round(location.Y * heightProportion));
                         realLocation[index] = newPoint;
                     }
@@ -2245,9 +2244,9 @@ namespace WindowsManager
             try
             {
                 // formula for the new width
-                decimal widthProportion = (decimal)panelSize.Width / (decimal)windowSize.Width;
+                decimal widthProportion = (decimal)panelSize.Width / windowSize.Width;
                 // formula for the new height
-                decimal heightProportion = (decimal)panelSize.Height / (decimal)windowSize.Height;
+                decimal heightProportion = (decimal)panelSize.Height / windowSize.Height;
                 // Each panel is scaled by the ratio of new to old control size, so the layout
                 // keeps its proportions. Going from 470 to 940 wide doubles every X position and
                 // width.
@@ -2422,9 +2421,8 @@ namespace WindowsManager
                     }
                     else
                     {
-                        reduceWidthValue = e.X; ;
+                        reduceWidthValue = e.X;
                     }
-                    reduceWidthValue = (actualPanel.Width - e.X < actualPanel.MinimumSize.Width) ? actualPanel.Width - actualPanel.MinimumSize.Width : e.X;
                 }
             }
             else if (e.X < 0 && actualPanel.Left >= 0)  // expand to left

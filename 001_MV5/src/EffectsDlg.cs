@@ -30,8 +30,8 @@ namespace MV5
         private TrackBar tbContrast;
         internal Label lblSharpness;
         private TrackBar tbsharpness;
-        internal Label lblhue;
-        private TrackBar tbHue;
+        internal Label lblTransparency;
+        private TrackBar tbTransparency;
         internal Label lblcolor;
         private TrackBar tbColor;
         /// <summary>
@@ -88,9 +88,8 @@ namespace MV5
 
                 res = connect.SendCommandWaitResponse("TRANSPARENCY", param, true);
                 resStrings = res.Split(',');
-                // The transparency setting is held in the tbHue slider, range 0 to 255.
                 if (resStrings.Length > 2)
-                    this.tbHue.Value = Convert.ToInt32(resStrings[2]);
+                    this.tbTransparency.Value = Convert.ToInt32(resStrings[2]);
 
 
                 res = connect.SendCommandWaitResponse("COLOR", param, true);
@@ -127,12 +126,11 @@ namespace MV5
             param[0] = this.tbsharpness.Value.ToString();
             connect?.SendCommandWaitResponse("SHARPNESS", param, false);
         }
-        private void SetHueToDevice()
+        private void SetTransparencyToDevice()
         {
             var param = new string[2];
             param[1] = (this.nudChannel.Value - 1).ToString();
-            param[0] = this.tbHue.Value.ToString();
-            // The TRANSPARENCY command is driven by the tbHue slider.
+            param[0] = this.tbTransparency.Value.ToString();
             connect?.SendCommandWaitResponse("TRANSPARENCY",param,false);
         }
         private void SetColorToDevice()
@@ -164,10 +162,10 @@ namespace MV5
             SetSharpnessToDevice();
         }
 
-        private void tbHue_ValueChanged(object sender, EventArgs e)
+        private void tbTransparency_ValueChanged(object sender, EventArgs e)
         {
-            lblhue.Text = tbHue.Value.ToString();
-            SetHueToDevice();
+            lblTransparency.Text = tbTransparency.Value.ToString();
+            SetTransparencyToDevice();
         }
 
         private void tbColor_ValueChanged(object sender, EventArgs e)
@@ -217,15 +215,15 @@ namespace MV5
             this.tbContrast = new TrackBar();
             this.lblSharpness = new Label();
             this.tbsharpness = new TrackBar();
-            this.lblhue = new Label();
-            this.tbHue = new TrackBar();
+            this.lblTransparency = new Label();
+            this.tbTransparency = new TrackBar();
             this.lblcolor = new Label();
             this.tbColor = new TrackBar();
             ((System.ComponentModel.ISupportInitialize)(this.nudChannel)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.tbBrightness)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.tbContrast)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.tbsharpness)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.tbHue)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbTransparency)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.tbColor)).BeginInit();
             this.SuspendLayout();
             // 
@@ -400,28 +398,28 @@ namespace MV5
             this.tbsharpness.Value = 1;
             this.tbsharpness.ValueChanged += new EventHandler(this.tbsharpness_ValueChanged);
             // 
-            // lblhue
+            // lblTransparency
             // 
-            this.lblhue.AutoSize = true;
-            this.lblhue.BackColor = Color.White;
-            this.lblhue.Location = new Point(270, 229);
-            this.lblhue.Name = "lblhue";
-            this.lblhue.Size = new Size(13, 13);
-            this.lblhue.TabIndex = 53;
-            this.lblhue.Text = "1";
-            this.lblhue.TextAlign = ContentAlignment.TopRight;
+            this.lblTransparency.AutoSize = true;
+            this.lblTransparency.BackColor = Color.White;
+            this.lblTransparency.Location = new Point(270, 229);
+            this.lblTransparency.Name = "lblTransparency";
+            this.lblTransparency.Size = new Size(13, 13);
+            this.lblTransparency.TabIndex = 53;
+            this.lblTransparency.Text = "1";
+            this.lblTransparency.TextAlign = ContentAlignment.TopRight;
             // 
-            // tbHue
+            // tbTransparency
             // 
-            this.tbHue.BackColor = Color.White;
-            this.tbHue.Location = new Point(97, 220);
-            this.tbHue.Maximum = 255;
-            this.tbHue.Name = "tbHue";
-            this.tbHue.Size = new Size(167, 45);
-            this.tbHue.TabIndex = 52;
-            this.tbHue.TickStyle = TickStyle.None;
-            this.tbHue.Value = 1;
-            this.tbHue.ValueChanged += new EventHandler(this.tbHue_ValueChanged);
+            this.tbTransparency.BackColor = Color.White;
+            this.tbTransparency.Location = new Point(97, 220);
+            this.tbTransparency.Maximum = 255;
+            this.tbTransparency.Name = "tbTransparency";
+            this.tbTransparency.Size = new Size(167, 45);
+            this.tbTransparency.TabIndex = 52;
+            this.tbTransparency.TickStyle = TickStyle.None;
+            this.tbTransparency.Value = 1;
+            this.tbTransparency.ValueChanged += new EventHandler(this.tbTransparency_ValueChanged);
             // 
             // lblcolor
             // 
@@ -454,8 +452,8 @@ namespace MV5
             this.ClientSize = new Size(323, 352);
             this.Controls.Add(this.lblcolor);
             this.Controls.Add(this.tbColor);
-            this.Controls.Add(this.lblhue);
-            this.Controls.Add(this.tbHue);
+            this.Controls.Add(this.lblTransparency);
+            this.Controls.Add(this.tbTransparency);
             this.Controls.Add(this.lblSharpness);
             this.Controls.Add(this.tbsharpness);
             this.Controls.Add(this.lblContrast);
@@ -487,15 +485,15 @@ namespace MV5
             this.Controls.SetChildIndex(this.lblContrast, 0);
             this.Controls.SetChildIndex(this.tbsharpness, 0);
             this.Controls.SetChildIndex(this.lblSharpness, 0);
-            this.Controls.SetChildIndex(this.tbHue, 0);
-            this.Controls.SetChildIndex(this.lblhue, 0);
+            this.Controls.SetChildIndex(this.tbTransparency, 0);
+            this.Controls.SetChildIndex(this.lblTransparency, 0);
             this.Controls.SetChildIndex(this.tbColor, 0);
             this.Controls.SetChildIndex(this.lblcolor, 0);
             ((System.ComponentModel.ISupportInitialize)(this.nudChannel)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.tbBrightness)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.tbContrast)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.tbsharpness)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.tbHue)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbTransparency)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.tbColor)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

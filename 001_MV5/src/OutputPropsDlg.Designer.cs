@@ -314,7 +314,7 @@ namespace MV5
             this.Controls.Add(this.okButton);
             this.Name = "OutputPropsDlg";
             this.Text = "Advanced Properties";
-            this.Load += new System.EventHandler(this.ImagePropsDlg_Load);
+            this.Load += new System.EventHandler(this.OutputPropsDlg_Load);
             this.Controls.SetChildIndex(this.okButton, 0);
             this.Controls.SetChildIndex(this.label1, 0);
             this.Controls.SetChildIndex(this.kComboHDFormat, 0);

@@ -53,7 +53,7 @@ namespace MV5
         /// With no connection nothing is queried, and the busy indicator started in the constructor
         /// keeps running.
         /// </summary>
-        private void ImagePropsDlg_Load(object sender, EventArgs e)
+        private void OutputPropsDlg_Load(object sender, EventArgs e)
         {
             if (this.connect == null)
             {

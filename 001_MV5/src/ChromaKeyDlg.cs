@@ -134,14 +134,14 @@ namespace MV5
 
             try
             {
-                // -500 means the device has not yet answered for this field, so the wait cursor
-                // stays up; -600 means the value is unavailable and the slider is disabled instead
-                // of set.
-                if (setup.Windows[ActiveWindow].Keyer_YMin == -500)
+                // UNINITIALIZED means the device has not yet answered for this field, so the wait
+                // cursor stays up; ERROR means the value is unavailable and the slider is disabled
+                // instead of set.
+                if (setup.Windows[ActiveWindow].Keyer_YMin == (int)ParamValue.UNINITIALIZED)
                 {
                     bAllReady = false;
                 }
-                else if (setup.Windows[ActiveWindow].Keyer_YMin == -600)
+                else if (setup.Windows[ActiveWindow].Keyer_YMin == (int)ParamValue.ERROR)
                 {
                     kSliderYMin.IsEnabled = false;
                 }
@@ -151,11 +151,11 @@ namespace MV5
                     kSliderYMin.setLevel(setup.Windows[ActiveWindow].Keyer_YMin);
                 }
 
-                if (setup.Windows[ActiveWindow].Keyer_UMin == -500)
+                if (setup.Windows[ActiveWindow].Keyer_UMin == (int)ParamValue.UNINITIALIZED)
                 {
                     bAllReady = false;
                 }
-                else if (setup.Windows[ActiveWindow].Keyer_UMin == -600)
+                else if (setup.Windows[ActiveWindow].Keyer_UMin == (int)ParamValue.ERROR)
                 {
                     kSliderUMin.IsEnabled = false;
                 }
@@ -165,11 +165,11 @@ namespace MV5
                     kSliderUMin.setLevel(setup.Windows[ActiveWindow].Keyer_UMin);
                 }
 
-                if (setup.Windows[ActiveWindow].Keyer_VMin == -500)
+                if (setup.Windows[ActiveWindow].Keyer_VMin == (int)ParamValue.UNINITIALIZED)
                 {
                     bAllReady = false;
                 }
-                else if (setup.Windows[ActiveWindow].Keyer_VMin == -600)
+                else if (setup.Windows[ActiveWindow].Keyer_VMin == (int)ParamValue.ERROR)
                 {
                     kSliderVMin.IsEnabled = false;
                 }
@@ -183,11 +183,11 @@ namespace MV5
                 // the checkbox.
                 cbKeyerEnable.Checked = setup.Windows[ActiveWindow].Keyer_enable;
 
-                if (setup.Windows[ActiveWindow].Keyer_YMax == -500)
+                if (setup.Windows[ActiveWindow].Keyer_YMax == (int)ParamValue.UNINITIALIZED)
                 {
                     bAllReady = false;
                 }
-                else if (setup.Windows[ActiveWindow].Keyer_YMax == -600)
+                else if (setup.Windows[ActiveWindow].Keyer_YMax == (int)ParamValue.ERROR)
                 {
                     kSliderYMax.IsEnabled = false;
                 }
@@ -197,11 +197,11 @@ namespace MV5
                     kSliderYMax.setLevel(setup.Windows[ActiveWindow].Keyer_YMax);
                 }
 
-                if (setup.Windows[ActiveWindow].Keyer_UMax == -500)
+                if (setup.Windows[ActiveWindow].Keyer_UMax == (int)ParamValue.UNINITIALIZED)
                 {
                     bAllReady = false;
                 }
-                else if (setup.Windows[ActiveWindow].Keyer_UMax == -600)
+                else if (setup.Windows[ActiveWindow].Keyer_UMax == (int)ParamValue.ERROR)
                 {
                     kSliderUMax.IsEnabled = false;
                 }
@@ -211,11 +211,11 @@ namespace MV5
                     kSliderUMax.setLevel(setup.Windows[ActiveWindow].Keyer_UMax);
                 }
 
-                if (setup.Windows[ActiveWindow].Keyer_VMax == -500)
+                if (setup.Windows[ActiveWindow].Keyer_VMax == (int)ParamValue.UNINITIALIZED)
                 {
                     bAllReady = false;
                 }
-                else if (setup.Windows[ActiveWindow].Keyer_VMax == -600)
+                else if (setup.Windows[ActiveWindow].Keyer_VMax == (int)ParamValue.ERROR)
                 {
                     kSliderVMax.IsEnabled = false;
                 }
@@ -225,8 +225,8 @@ namespace MV5
                     kSliderVMax.setLevel(setup.Windows[ActiveWindow].Keyer_VMax);
                 }
 
-                // The wait cursor ends only once none of the six thresholds is still -500; the
-                // enable flag is not checked here.
+                // The wait cursor ends only once none of the six thresholds is still
+                // UNINITIALIZED; the enable flag is not checked here.
                 if(bAllReady == true)
                     EndSandClock();
             }

@@ -16,12 +16,12 @@ namespace MV5
 		public int OutputResolutionIndex;
 		public int ActiveWindow = -1;
 		public string modelName = string.Empty;
-		public int LCD_Brightness = -500;
-		public int Sleep_LCD_Brightness = -500;
-		public int NoInputHandleMode = -500;
-		public int OutputStandardMode = -500;
-		public int AnalogHDOutputformat = -500;
-		public int AnalogSDOutputformat = -500;
+		public int LCD_Brightness = (int)ParamValue.UNINITIALIZED;
+		public int Sleep_LCD_Brightness = (int)ParamValue.UNINITIALIZED;
+		public int NoInputHandleMode = (int)ParamValue.UNINITIALIZED;
+		public int OutputStandardMode = (int)ParamValue.UNINITIALIZED;
+		public int AnalogHDOutputformat = (int)ParamValue.UNINITIALIZED;
+		public int AnalogSDOutputformat = (int)ParamValue.UNINITIALIZED;
         	public int GenLock;
 		public bool BackgroundDVI;
 		public bool BackgroundFreeze;
@@ -192,26 +192,26 @@ namespace MV5
 			public string Label;
 			public Size Size;
 			public Point Position;
-            		public Point ZoomPosition = new Point(-500, -500);
-            		public Size ZoomSize = new Size(-500, -500);
+            		public Point ZoomPosition = new Point((int)ParamValue.UNINITIALIZED, (int)ParamValue.UNINITIALIZED);
+            		public Size ZoomSize = new Size((int)ParamValue.UNINITIALIZED, (int)ParamValue.UNINITIALIZED);
 			public int Input;
-			public int AspectRatio = -500;
-			public int ZoomAspectRatio = -500;
+			public int AspectRatio = (int)ParamValue.UNINITIALIZED;
+			public int ZoomAspectRatio = (int)ParamValue.UNINITIALIZED;
 			public bool AspectEnable;
 			public bool ZoomAspectEnable;
 			public bool Freeze;
 			public bool Blank;
-			public int Image_Brightness = -500;
-			public int Image_Contrast = -500;
-			public int Image_Color = -500;
-			public int Border_Blue = -500;
-			public int Border_Green = -500;
-			public int Border_Red = -500;
-			public int Border_Thickness = -500;
-			public int Image_Transparency = -500;
-			public int Image_Sharpness = -500;
-			public int Label_Mode = -500;
-			public int Label_Position = -500;
+			public int Image_Brightness = (int)ParamValue.UNINITIALIZED;
+			public int Image_Contrast = (int)ParamValue.UNINITIALIZED;
+			public int Image_Color = (int)ParamValue.UNINITIALIZED;
+			public int Border_Blue = (int)ParamValue.UNINITIALIZED;
+			public int Border_Green = (int)ParamValue.UNINITIALIZED;
+			public int Border_Red = (int)ParamValue.UNINITIALIZED;
+			public int Border_Thickness = (int)ParamValue.UNINITIALIZED;
+			public int Image_Transparency = (int)ParamValue.UNINITIALIZED;
+			public int Image_Sharpness = (int)ParamValue.UNINITIALIZED;
+			public int Label_Mode = (int)ParamValue.UNINITIALIZED;
+			public int Label_Position = (int)ParamValue.UNINITIALIZED;
 			public Window()
 			{
 			}
@@ -225,12 +225,12 @@ namespace MV5
 				this.Input = input;
 			}
 			public bool Keyer_enable = false;
-			public int Keyer_YMin = -500;
-			public int Keyer_UMin = -500;
-			public int Keyer_VMin = -500;
-			public int Keyer_YMax = -500;
-			public int Keyer_UMax = -500;
-			public int Keyer_VMax = -500;
+			public int Keyer_YMin = (int)ParamValue.UNINITIALIZED;
+			public int Keyer_UMin = (int)ParamValue.UNINITIALIZED;
+			public int Keyer_VMin = (int)ParamValue.UNINITIALIZED;
+			public int Keyer_YMax = (int)ParamValue.UNINITIALIZED;
+			public int Keyer_UMax = (int)ParamValue.UNINITIALIZED;
+			public int Keyer_VMax = (int)ParamValue.UNINITIALIZED;
 		}
 		public class Input
 		{

@@ -873,20 +873,20 @@ namespace MV5
             try
             {
                 //basic 
-                if (setup.Windows[ActiveWindow].Image_Brightness == -500) { stop = false; }
-                else if (setup.Windows[ActiveWindow].Image_Brightness == -600) { kSliderBrightness.IsEnabled = false; }
+                if (setup.Windows[ActiveWindow].Image_Brightness == (int)ParamValue.UNINITIALIZED) { stop = false; }
+                else if (setup.Windows[ActiveWindow].Image_Brightness == (int)ParamValue.ERROR) { kSliderBrightness.IsEnabled = false; }
                 else { kSliderBrightness.IsEnabled = true; kSliderBrightness.setLevel(setup.Windows[ActiveWindow].Image_Brightness + 100); }
 
-                if (setup.Windows[ActiveWindow].Image_Contrast == -500) { stop = false; }
-                else if (setup.Windows[ActiveWindow].Image_Contrast == -600) { kSliderContrast.IsEnabled = false; }
+                if (setup.Windows[ActiveWindow].Image_Contrast == (int)ParamValue.UNINITIALIZED) { stop = false; }
+                else if (setup.Windows[ActiveWindow].Image_Contrast == (int)ParamValue.ERROR) { kSliderContrast.IsEnabled = false; }
                 else { kSliderContrast.IsEnabled = true; kSliderContrast.setLevel(setup.Windows[ActiveWindow].Image_Contrast + 100); }
                 
-                if (setup.Windows[ActiveWindow].Image_Color == -500) { stop = false; }
-                else if (setup.Windows[ActiveWindow].Image_Color == -600) { kSliderColor.IsEnabled = false; }
+                if (setup.Windows[ActiveWindow].Image_Color == (int)ParamValue.UNINITIALIZED) { stop = false; }
+                else if (setup.Windows[ActiveWindow].Image_Color == (int)ParamValue.ERROR) { kSliderColor.IsEnabled = false; }
                 else { kSliderColor.IsEnabled = true; kSliderColor.setLevel(setup.Windows[ActiveWindow].Image_Color + 100); }
                 
-                if (setup.Windows[ActiveWindow].Border_Blue == -500) { stop = false; }
-                else if (setup.Windows[ActiveWindow].Border_Blue == -600) { btnBorderColor.Enabled = false; }
+                if (setup.Windows[ActiveWindow].Border_Blue == (int)ParamValue.UNINITIALIZED) { stop = false; }
+                else if (setup.Windows[ActiveWindow].Border_Blue == (int)ParamValue.ERROR) { btnBorderColor.Enabled = false; }
                 else { btnBorderColor.Enabled = true; 
                     // Each colour channel is applied on its own and the other two are kept from
                     // the current BackColor. The three blocks together rebuild the full colour.
@@ -894,8 +894,8 @@ namespace MV5
                     btnBorderColor.BackColor = Color.FromArgb(btnBorderColor.BackColor.R,
                         btnBorderColor.BackColor.G, (byte)setup.Windows[ActiveWindow].Border_Blue);
                 }
-                if (setup.Windows[ActiveWindow].Border_Green == -500) { stop = false; }
-                else if (setup.Windows[ActiveWindow].Border_Green == -600) { btnBorderColor.Enabled = false; }
+                if (setup.Windows[ActiveWindow].Border_Green == (int)ParamValue.UNINITIALIZED) { stop = false; }
+                else if (setup.Windows[ActiveWindow].Border_Green == (int)ParamValue.ERROR) { btnBorderColor.Enabled = false; }
                 else
                 {
                     btnBorderColor.Enabled = true;
@@ -903,8 +903,8 @@ namespace MV5
                         (byte)setup.Windows[ActiveWindow].Border_Green ,btnBorderColor.BackColor.B);
                 }
 
-                if (setup.Windows[ActiveWindow].Border_Red == -500) { stop = false; }
-                else if (setup.Windows[ActiveWindow].Border_Red == -600) { btnBorderColor.Enabled = false; }
+                if (setup.Windows[ActiveWindow].Border_Red == (int)ParamValue.UNINITIALIZED) { stop = false; }
+                else if (setup.Windows[ActiveWindow].Border_Red == (int)ParamValue.ERROR) { btnBorderColor.Enabled = false; }
                 else
                 {
                     btnBorderColor.Enabled = true;
@@ -914,20 +914,20 @@ namespace MV5
 
                 
 
-                if (setup.Windows[ActiveWindow].Image_Transparency == -500) { stop = false; }
-                else if (setup.Windows[ActiveWindow].Image_Transparency == -600) { kSliderTransparency.IsEnabled = false; }
+                if (setup.Windows[ActiveWindow].Image_Transparency == (int)ParamValue.UNINITIALIZED) { stop = false; }
+                else if (setup.Windows[ActiveWindow].Image_Transparency == (int)ParamValue.ERROR) { kSliderTransparency.IsEnabled = false; }
                 else { kSliderTransparency.IsEnabled = true; kSliderTransparency.setLevel(setup.Windows[ActiveWindow].Image_Transparency); }
 
-                if (setup.Windows[ActiveWindow].Image_Sharpness == -500) { stop = false; }
-                else if (setup.Windows[ActiveWindow].Image_Sharpness == -600) { kSliderSharp.IsEnabled = false; }
+                if (setup.Windows[ActiveWindow].Image_Sharpness == (int)ParamValue.UNINITIALIZED) { stop = false; }
+                else if (setup.Windows[ActiveWindow].Image_Sharpness == (int)ParamValue.ERROR) { kSliderSharp.IsEnabled = false; }
                 else { kSliderSharp.IsEnabled = true; kSliderSharp.setLevel(setup.Windows[ActiveWindow].Image_Sharpness); }
 
-                if (setup.Windows[ActiveWindow].Border_Thickness == -500) { stop = false; }
-                else if (setup.Windows[ActiveWindow].Border_Thickness == -600) { kSliderBorder.IsEnabled = false; }
+                if (setup.Windows[ActiveWindow].Border_Thickness == (int)ParamValue.UNINITIALIZED) { stop = false; }
+                else if (setup.Windows[ActiveWindow].Border_Thickness == (int)ParamValue.ERROR) { kSliderBorder.IsEnabled = false; }
                 else { kSliderBorder.IsEnabled = true; kSliderBorder.setLevel(setup.Windows[ActiveWindow].Border_Thickness); }
 
-                if (setup.Windows[ActiveWindow].Label_Mode == -500) { stop = false; }
-                else if (setup.Windows[ActiveWindow].Label_Mode == -600) { kComboLabelMode.IsEnabled = false; }
+                if (setup.Windows[ActiveWindow].Label_Mode == (int)ParamValue.UNINITIALIZED) { stop = false; }
+                else if (setup.Windows[ActiveWindow].Label_Mode == (int)ParamValue.ERROR) { kComboLabelMode.IsEnabled = false; }
                 else { kComboLabelMode.IsEnabled = true;
                     // The combo index is used as the label mode, in the order of the list items.
                     // kComboLabelMode_SelectionChanged sends SelectedIndex back in the same way.
@@ -935,13 +935,13 @@ namespace MV5
                 }
 
 
-                if (setup.Windows[ActiveWindow].Label_Position == -500) { stop = false; }
+                if (setup.Windows[ActiveWindow].Label_Position == (int)ParamValue.UNINITIALIZED) { stop = false; }
                 else
                 {
                     selectAlignmentByIndex(setup.Windows[ActiveWindow].Label_Position);
                 }
-                // The sand clock ends only when no field is still -500. Until then, later timer
-                // ticks keep retrying.
+                // The sand clock ends only when no field is still UNINITIALIZED. Until then, later
+                // timer ticks keep retrying.
                 if (stop) {
                     base.EndSandClock();
                 }

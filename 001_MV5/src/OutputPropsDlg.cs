@@ -123,14 +123,14 @@ namespace MV5
 
             try
             {
-                // -500 means the device has not yet answered for this value: the dialog stays busy
-                // and the next tick reads it again. -600 disables the control instead, and
-                // anything else is shown.
-                if (this.setup.LCD_Brightness == -500)
+                // UNINITIALIZED means the device has not yet answered for this value: the dialog
+                // stays busy and the next tick reads it again. ERROR disables the control instead,
+                // and anything else is shown.
+                if (this.setup.LCD_Brightness == (int)ParamValue.UNINITIALIZED)
                 {
                     goodInfo = false;
                 }
-                else if (this.setup.LCD_Brightness == -600)
+                else if (this.setup.LCD_Brightness == (int)ParamValue.ERROR)
                 {
                     this.kSliderBrightness.IsEnabled = false;
                 }
@@ -141,11 +141,11 @@ namespace MV5
                     // a stored value of -40 shows as level 60.
                     this.kSliderBrightness.setLevel(this.setup.LCD_Brightness + 100);
                 }
-                if (this.setup.Sleep_LCD_Brightness == -500)
+                if (this.setup.Sleep_LCD_Brightness == (int)ParamValue.UNINITIALIZED)
                 {
                     goodInfo = false;
                 }
-                else if (this.setup.Sleep_LCD_Brightness == -600)
+                else if (this.setup.Sleep_LCD_Brightness == (int)ParamValue.ERROR)
                 {
                     this.kSliderSleepBrightness.IsEnabled = false;
                 }
@@ -154,11 +154,11 @@ namespace MV5
                     this.kSliderSleepBrightness.IsEnabled = true;
                     this.kSliderSleepBrightness.setLevel(this.setup.Sleep_LCD_Brightness + 100);
                 }
-                if (this.setup.NoInputHandleMode == -500)
+                if (this.setup.NoInputHandleMode == (int)ParamValue.UNINITIALIZED)
                 {
                     goodInfo = false;
                 }
-                else if (this.setup.NoInputHandleMode == -600)
+                else if (this.setup.NoInputHandleMode == (int)ParamValue.ERROR)
                 {
                     this.kComboNoInputHandle.IsEnabled = false;
                 }
@@ -167,11 +167,11 @@ namespace MV5
                     this.kComboNoInputHandle.IsEnabled = true;
                     this.kComboNoInputHandle.setSelectedItem(this.setup.NoInputHandleMode, false);
                 }
-                if (this.setup.AnalogSDOutputformat == -500)
+                if (this.setup.AnalogSDOutputformat == (int)ParamValue.UNINITIALIZED)
                 {
                     goodInfo = false;
                 }
-                else if (this.setup.AnalogSDOutputformat == -600)
+                else if (this.setup.AnalogSDOutputformat == (int)ParamValue.ERROR)
                 {
                     this.kComboAnalogSDFormat.IsEnabled = false;
                 }
@@ -180,11 +180,11 @@ namespace MV5
                     this.kComboAnalogSDFormat.IsEnabled = true;
                     this.kComboAnalogSDFormat.setSelectedItem(this.setup.AnalogSDOutputformat, false);
                 }
-                if (this.setup.AnalogHDOutputformat == -500)
+                if (this.setup.AnalogHDOutputformat == (int)ParamValue.UNINITIALIZED)
                 {
                     goodInfo = false;
                 }
-                else if (this.setup.AnalogHDOutputformat == -600)
+                else if (this.setup.AnalogHDOutputformat == (int)ParamValue.ERROR)
                 {
                     this.kComboHDFormat.IsEnabled = false;
                 }
@@ -193,8 +193,8 @@ namespace MV5
                     this.kComboHDFormat.IsEnabled = true;
                     this.kComboHDFormat.setSelectedItem(this.setup.AnalogHDOutputformat, false);
                 }
-                // The busy indicator ends only once all five values have arrived; a single -500
-                // keeps it running.
+                // The busy indicator ends only once all five values have arrived; a single
+                // UNINITIALIZED keeps it running.
                 if (goodInfo)
                 {
                     this.EndSandClock();

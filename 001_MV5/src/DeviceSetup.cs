@@ -43,11 +43,11 @@ namespace MV5
 			{
 				// Layers count down from 3, so the first window starts on top. Index is 1-based
 				// while Input is 0-based.
-				this.Windows.Add(new DeviceSetup.Window(i + 1, 3 - i, "Label " + (i + 1).ToString(), new Size(50, 50), new Point(0, 0), i));
+				this.Windows.Add(new Window(i + 1, 3 - i, "Label " + (i + 1).ToString(), new Size(50, 50), new Point(0, 0), i));
 			}
 			for (int j = 0; j < numinputs; j++)
 			{
-				this.Inputs.Add(new DeviceSetup.Input(j + 1, "Label " + (j + 1).ToString(), "telvilorLogo.rsc"));
+				this.Inputs.Add(new Input(j + 1, "Label " + (j + 1).ToString(), "telvilorLogo.rsc"));
 			}
 		}
 		/// <summary>
@@ -64,9 +64,9 @@ namespace MV5
 			}
 			set
 			{
-				this.BckgColorR = (int)value.R;
-				this.BckgColorG = (int)value.G;
-				this.BckgColorB = (int)value.B;
+				this.BckgColorR = value.R;
+				this.BckgColorG = value.G;
+				this.BckgColorB = value.B;
 			}
 		}
 		/// <summary>
@@ -88,28 +88,28 @@ namespace MV5
 		/// </summary>
 		private void ReorderLayers()
 		{
-			Dictionary<int, int> dictionary = new Dictionary<int, int>(4);
+			Dictionary<int, int> sortKeys = new Dictionary<int, int>(4);
 			for (int i = 0; i < 4; i++)
 			{
 				if (this.Windows[i].Blank)
 				{
-					dictionary.Add(i, -1);
+					sortKeys.Add(i, -1);
 				}
 				else
 				{
-					dictionary.Add(i, this.Windows[i].Layer);
+					sortKeys.Add(i, this.Windows[i].Layer);
 				}
 			}
-			List<KeyValuePair<int, int>> list = dictionary.ToList<KeyValuePair<int, int>>();
+			List<KeyValuePair<int, int>> sortedKeys = sortKeys.ToList();
 			// List.Sort is not stable, so windows with equal keys, such as two blank ones, may
 			// come out in either order.
-			list.Sort(new Comparison<KeyValuePair<int, int>>((KeyValuePair<int, int> firstPair, KeyValuePair<int, int> nextPair) =>
+			sortedKeys.Sort((firstPair, nextPair) =>
 			{
 				return firstPair.Value.CompareTo(nextPair.Value);
-			})); 
+			});
 			for (int j = 0; j < 4; j++)
 			{
-				this.Windows[list[j].Key].Layer = j;
+				this.Windows[sortedKeys[j].Key].Layer = j;
 			}
 		}
 		/// <summary>
@@ -120,16 +120,16 @@ namespace MV5
 		public List<int> GetWindowsLayers()
 		{
 			this.ReorderLayers();
-			List<int> list = new List<int>(4);
+			List<int> windowsByLayer = new List<int>(4);
 			for (int i = 0; i < 4; i++)
 			{
-				list.Add(0);
+				windowsByLayer.Add(0);
 			}
 			for (int j = 0; j < 4; j++)
 			{
-				list[this.Windows[j].Layer] = j;
+				windowsByLayer[this.Windows[j].Layer] = j;
 			}
-			return list;
+			return windowsByLayer;
 		}
 		/// <summary>
 		/// Returns 0 both when window 0 uses the input and when no window does, so callers cannot
@@ -149,14 +149,14 @@ namespace MV5
 		/// <summary>
 		/// Returns "OK" on success, or the exception message on failure.
 		/// </summary>
-		public static string CreateXml(string filename, DeviceSetup xml)
+		public static string CreateXml(string filename, DeviceSetup setup)
 		{
 			try
 			{
 				XmlSerializer xmlSerializer = new XmlSerializer(typeof(DeviceSetup));
 				MemoryStream memoryStream = new MemoryStream();
 				StreamWriter streamWriter = new StreamWriter(memoryStream);
-				xmlSerializer.Serialize(streamWriter, xml);
+				xmlSerializer.Serialize(streamWriter, setup);
 				File.WriteAllBytes(filename, memoryStream.ToArray());
 				streamWriter.Close();
 			}

@@ -667,10 +667,10 @@ namespace MV5
             // This is the inverse of the scaling in LoadSetup and must stay in step with it. A
             // window at 960 px on a 1920-wide output stores 1000 * 960 / 1920 = 500. A 960 px
             // width stores 960 * 100 / 1920 - 100 = -50.
-            loc.X = 1000.0f * loc.X / (float)this.mySetup.OutputResolution.Width;
-            loc.Y = 1000.0f * loc.Y / (float)this.mySetup.OutputResolution.Height;
-            size.Width = (size.Width * 100.0f / (float)this.mySetup.OutputResolution.Width) - 100.0f;
-            size.Height = (size.Height * 100.0f / (float)this.mySetup.OutputResolution.Height) - 100.0f;
+            loc.X = 1000.0f * loc.X / this.mySetup.OutputResolution.Width;
+            loc.Y = 1000.0f * loc.Y / this.mySetup.OutputResolution.Height;
+            size.Width = (size.Width * 100.0f / this.mySetup.OutputResolution.Width) - 100.0f;
+            size.Height = (size.Height * 100.0f / this.mySetup.OutputResolution.Height) - 100.0f;
             // The local setup is updated before the connection checks, so offline and take-mode
             // edits are kept and sent later by UpdateView.
             this.mySetup.Windows[index].Position = new Point((int)Math.Round(loc.X), (int)Math.Round(loc.Y));
@@ -1155,29 +1155,30 @@ namespace MV5
 
 
                         // In a WINDOW_LAYER reply the value is 0 for a blanked window, or else 1
-                        // to 4 with 1 as the top. A blank window is given l = 4 so it ends up at
-                        // Layer 0, the bottom.
+                        // to 4 with 1 as the top. A blank window is given deviceLayer = 4 so it
+                        // ends up at Layer 0, the bottom.
                         int window = Convert.ToInt32(coord[iOffset]);
-                        int l = Convert.ToInt32(coord[valueoffset]);
-                        if (l == 0)
+                        int deviceLayer = Convert.ToInt32(coord[valueoffset]);
+                        if (deviceLayer == 0)
                         {
                             this.mySetup.Windows[window].Blank = true;
 
-                            l = 4;
+                            deviceLayer = 4;
                         }
                         else
                         {
                             this.mySetup.Windows[window].Blank = false;
                         }
                         // The window the device reports on top becomes the active window.
-                        if (l == 1)
+                        if (deviceLayer == 1)
                         {
                             // last stated window
                             mySetup.ActiveWindow = window;
                         }
                         // The device counts layers from the top (1..4) and the setup counts from
-                        // the bottom (3..0): l = 1 gives Layer 3 and l = 4 gives Layer 0.
-                        this.mySetup.Windows[window].Layer = 4 - l;
+                        // the bottom (3..0): deviceLayer = 1 gives Layer 3 and deviceLayer = 4
+                        // gives Layer 0.
+                        this.mySetup.Windows[window].Layer = 4 - deviceLayer;
 
 
                         this.refreshsetup = true;

@@ -1095,15 +1095,15 @@ namespace MV5
             // The toggle's position code comes from the last character of its control Name, so
             // renaming a toggle changes the value sent. The mapping is kToggle1 to 5, kToggle2 to
             // 4, kToggle3 to 3, kToggle7 to 2, kToggle8 to 1 and kToggle9 to 0.
-            int l = Convert.ToInt32(c.Name.Substring(c.Name.Length - 1));
+            int toggleNumber = Convert.ToInt32(c.Name.Substring(c.Name.Length - 1));
             //Convertendo
-            if (l <= 3)
+            if (toggleNumber <= 3)
             {
-                valor = (6 - l);
+                valor = (6 - toggleNumber);
             }
             else
             {
-                valor = (9 - l);
+                valor = (9 - toggleNumber);
             }
             selectAlignmentByIndex(valor);
             SetValueToDevice("LABEL_POSITION", valor.ToString());

@@ -138,7 +138,6 @@ namespace MV5
         /// </summary>
         public static void GetListOfResolutions(ref List<string> myList)
         {
-            myList = new List<string>();
             myList = indexToPresentation.Values.ToList();
         }
         /// <summary>
